@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -63,14 +64,67 @@ namespace TriggerBoxTestIO.Tests {
             return (T)Form.Invoke(new Func<object>(() => typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form)));
         }
 
+        public T On<T>(Func<T> read) {
+            return (T)Form.Invoke(read);
+        }
+
         public void On(Action action) {
             Form.Invoke(action);
+        }
+
+        // a click on an Out check box, as the user makes it
+        public void Click(CheckBox check) {
+            On(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { EventArgs.Empty }));
+        }
+
+        public string State {
+            get { return On(() => Get<Label>("labelConnectionState").Text); }
         }
 
         public void Dispose() {
             if (m_Thread.IsAlive)
                 Form.Invoke(new Action(Form.Close));
             m_Thread.Join(10000);
+        }
+    }
+
+    // the box stand-in, run with mono as a user runs it
+    class Box : IDisposable {
+        public string Path;
+        public List<byte> Received = new List<byte>();     // each byte the program wrote
+        private Process m_Process;
+
+        public Box(string variant, string options = "") {
+            string exe = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TriggerBoxDevice.exe");
+            ProcessStartInfo start = new ProcessStartInfo("mono", exe + " " + variant + " " + options) {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+            };
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = TestRegistry.Folder;
+            m_Process = Process.Start(start);
+            m_Process.OutputDataReceived += (s, e) => {
+                if (e.Data != null && e.Data.StartsWith("out "))
+                    lock (Received)
+                        Received.Add(Convert.ToByte(e.Data.Substring(6, 2), 16));
+                else if (e.Data != null && e.Data.Contains(" on "))
+                    Path = e.Data.Substring(e.Data.IndexOf(" on ") + 4);
+            };
+            m_Process.BeginOutputReadLine();
+            Assert.True(TestRegistry.Until(() => Path != null), "box started");
+        }
+
+        public byte[] Bytes {
+            get { lock (Received) return Received.ToArray(); }
+        }
+
+        public void Send(string line) {
+            m_Process.StandardInput.WriteLine(line);
+        }
+
+        public void Dispose() {
+            if (!m_Process.HasExited) {
+                Send("quit");
+                m_Process.WaitForExit(10000);
+            }
         }
     }
 }

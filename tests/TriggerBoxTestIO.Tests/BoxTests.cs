@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TriggerBoxTestIO.Tests {
+    // the jobs that talk to the box, with the box stand-in beside MainForm
+    public class BoxTests {
+        static bool Connected(FormHost host, Box box) {
+            return TestRegistry.Until(() => host.State == box.Path + " connected.");
+        }
+
+        [Theory]
+        [InlineData("classic", "TriggerBox:", "15")]
+        [InlineData("plus", "TriggerBox Plus:", "15..8 or 7..0")]
+        [InlineData("tb2", "TriggerBox Plus:", "15..8 or 7..0")]
+        public void ConnectsEachVariant(string variant, string product, string label15) {
+            using (Box box = new Box(variant))
+            using (FormHost host = new FormHost()) {
+                Assert.True(Connected(host, box), host.State);
+                Assert.True(TestRegistry.Until(() => host.On(() => host.Get<Label>("labelProductName").Text) == product));
+                Assert.Equal(new byte[] { 0xFF, 0xFF, 0x00 }, box.Bytes);
+                Assert.Equal(label15, host.On(() => host.Get<Label>("labelIn15").Text));
+                Assert.Equal(variant == "classic", host.On(() => host.Get<Label>("labelIn8").Visible && host.Get<CheckBox>("checkBoxLSL").Visible));
+                Assert.All(host.Get<CheckBox[]>("m_OutCheckBoxes"), check => Assert.True(host.On(() => check.Enabled)));
+            }
+        }
+
+        [Fact]
+        public void OutCheckBoxesSendTheByte() {
+            using (Box box = new Box("classic"))
+            using (FormHost host = new FormHost()) {
+                Assert.True(Connected(host, box));
+                CheckBox[] outputs = host.Get<CheckBox[]>("m_OutCheckBoxes");
+                host.Click(outputs[0]);
+                host.Click(outputs[2]);
+                Assert.True(TestRegistry.Until(() => box.Bytes.Length == 5));
+                Assert.Equal(new byte[] { 0x01, 0x05 }, box.Bytes.Skip(3));
+            }
+        }
+
+        [Fact]
+        public void CyclicOutputCountsUpUntilStopped() {
+            using (Box box = new Box("classic"))
+            using (FormHost host = new FormHost()) {
+                Assert.True(Connected(host, box));
+                TextBox interval = host.Get<TextBox>("textBoxInterval");
+                Button start = host.Get<Button>("buttonStart");
+                ErrorProvider error = host.Get<ErrorProvider>("errorProvider");
+                foreach (string text in new[] { "49", "" }) {
+                    host.On(() => { interval.Text = text; start.PerformClick(); });
+                    Assert.NotEqual("", host.On(() => error.GetError(interval)));
+                    Assert.Equal("Start", host.On(() => start.Text));
+                }
+                host.On(() => { interval.Text = "100"; start.PerformClick(); });
+                Assert.Equal("", host.On(() => error.GetError(interval)));
+                Assert.True(TestRegistry.Until(() => box.Bytes.Length >= 6));
+                host.On(() => start.PerformClick());
+                Assert.Equal("Start", host.On(() => start.Text));
+                byte[] sent = box.Bytes;
+                Assert.Equal(new byte[] { 1, 2, 3 }, sent.Skip(3).Take(3));
+                Assert.Equal(Enumerable.Range(1, sent.Length - 3).Select(i => (byte)i), sent.Skip(3));
+                System.Threading.Thread.Sleep(300);
+                Assert.Equal(sent.Length, box.Bytes.Length);
+            }
+        }
+
+        [Fact]
+        public void InputLinesLightTheLeds() {
+            using (Box box = new Box("classic"))
+            using (FormHost host = new FormHost()) {
+                Assert.True(Connected(host, box));
+                Bulb.LedBulb[] leds = host.Get<Bulb.LedBulb[]>("m_InLEDs");
+                box.Send("5");
+                Assert.True(TestRegistry.Until(() => host.On(() => leds[0].On)));
+                Assert.Equal(new[] { true, false, true, false, false, false, false, false }, host.On(() => leds.Select(led => led.On).ToArray()));
+                Assert.All(leds, led => Assert.Equal(host.Get<System.Drawing.Color>("m_LedColorActive"), host.On(() => led.Color)));
+            }
+        }
+
+        [Fact]
+        public void LostBoxStopsAndIsFoundAgain() {
+            using (FormHost host = new FormHost()) {
+                Button start = host.Get<Button>("buttonStart");
+                using (Box box = new Box("classic")) {
+                    Assert.True(Connected(host, box));
+                    host.On(() => start.PerformClick());
+                    Assert.Equal("Stop", host.On(() => start.Text));
+                }
+                Assert.True(TestRegistry.Until(() => host.State == "searching ..."));
+                Assert.Equal("Start", host.On(() => start.Text));
+                Assert.False(host.On(() => start.Enabled || host.Get<CheckBox[]>("m_OutCheckBoxes").Any(check => check.Enabled || check.Checked)));
+                using (Box box = new Box("classic"))
+                    Assert.True(Connected(host, box));
+            }
+        }
+
+        [Fact]
+        public void LslMarkerForEachByte() {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            try {
+                using (Box box = new Box("classic"))
+                using (FormHost host = new FormHost()) {
+                    Assert.True(Connected(host, box));
+                    CheckBox lsl = host.Get<CheckBox>("checkBoxLSL");
+                    Assert.True(TestRegistry.Until(() => host.On(() => lsl.Visible)));
+                    Console.SetOut(output);
+                    host.On(() => lsl.Checked = true);
+                    host.Click(host.Get<CheckBox[]>("m_OutCheckBoxes")[7]);
+                    Assert.True(TestRegistry.Until(() => box.Bytes.Length == 4));
+                }
+            }
+            finally {
+                Console.SetOut(console);
+            }
+            Assert.StartsWith("LSL TriggerBoxTest Markers: 128" + Environment.NewLine, output.ToString());
+        }
+
+        [Fact]
+        public void ClosingSendsAllOnes() {
+            using (Box box = new Box("classic")) {
+                using (FormHost host = new FormHost()) {
+                    Assert.True(Connected(host, box));
+                    host.Click(host.Get<CheckBox[]>("m_OutCheckBoxes")[1]);
+                }
+                Assert.True(TestRegistry.Until(() => box.Bytes.Length == 5));
+                Assert.Equal(new byte[] { 0x02, 0xFF }, box.Bytes.Skip(3));
+            }
+        }
+    }
+}
