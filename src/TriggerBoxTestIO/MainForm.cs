@@ -114,14 +114,28 @@ namespace TriggerBoxTestIO {
         private void MainForm_Shown(object sender, EventArgs e) {
             // some checks of command line arguments
             if ( m_LPT_Option != null ) {
+                List<PortInfo> lptPorts = new PortEnumerator().GetAvailablePorts(PortType.LPT);
                 try {
-                    ushort.Parse(m_LPT_Option, System.Globalization.NumberStyles.HexNumber);
+                    m_ParPortAddress = ushort.Parse(m_LPT_Option, System.Globalization.NumberStyles.HexNumber);
+                    // the name of the available LPT port at that address
+                    PortInfo lpt = lptPorts.FirstOrDefault(port => port.Address == m_ParPortAddress);
+                    m_ParPortName = (lpt != null) ? lpt.PortName : "LPT";
                 }
                 catch (System.Exception) {
                     MessageBox.Show(String.Format("The specified LPT port address ({0}) is not a valid hexadecimal number.\nThe first available LPT port will be used instead.", m_LPT_Option),
                                     "TriggerBox Test IO",
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
+                    if (lptPorts.Count > 0) {
+                        m_ParPortAddress = lptPorts[0].Address;
+                        m_ParPortName = lptPorts[0].PortName;
+                    }
+                }
+                // LPT direct connection mode for developers
+                if (m_ParPortAddress > 0) {
+                    m_WinIo = new WinIo();
+                    labelLPT.Show();
+                    labelTBOX.Show();
                 }
             }
 

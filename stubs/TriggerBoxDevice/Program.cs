@@ -1,12 +1,14 @@
 // Stand-in for the TriggerBox itself, a console program run with mono beside TriggerBoxTestIO:
-//     TriggerBoxDevice.exe <classic|plus|tb2|tb2s>
+//     TriggerBoxDevice.exe <classic|plus|tb2|tb2s> [-lpt <hex address>]
 // It creates a pseudo-terminal in raw mode and registers it in the registry as Windows would list
 // the box. Each byte the program writes is printed as "out 0x35 00110101"; each number 0-255
 // (decimal or 0x hex) typed on its input is sent to the program as the state of the input lines.
 // "quit" or the end of its input removes the registry entries and closes the pseudo-terminal.
+// With -lpt it also registers a parallel port LPT1 at that I/O base address.
 using System;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Win32;
@@ -15,7 +17,9 @@ namespace TriggerBoxDevice {
     class Program {
         const string Enum = @"SYSTEM\CurrentControlSet\Enum\";
         const string SerialComm = @"HARDWARE\DEVICEMAP\SERIALCOMM";
-        const string Usage = "usage: TriggerBoxDevice.exe <classic|plus|tb2|tb2s>, then a number 0-255 or 0x00-0xFF sets the input lines, quit ends";
+        const string ParallelPorts = @"HARDWARE\DEVICEMAP\PARALLEL PORTS";
+        const string Lpt = Enum + @"ACPI\PNP0401\";
+        const string Usage = "usage: TriggerBoxDevice.exe <classic|plus|tb2|tb2s> [-lpt <hex address>], then a number 0-255 or 0x00-0xFF sets the input lines, quit ends";
 
         // each variant: name, device id, friendly name, bus-reported description
         static readonly string[][] Variants = {
@@ -66,6 +70,9 @@ namespace TriggerBoxDevice {
                 map.SetValue(@"\Device\TriggerBox" + pid, path);
                 map.Flush();
             }
+            int lpt = Array.IndexOf(args, "-lpt");
+            if (lpt > 0 && lpt + 1 < args.Length)
+                RegisterLpt(pid, ushort.Parse(args[lpt + 1], NumberStyles.HexNumber));
             Console.WriteLine("TriggerBox {0} on {1}", variant[0], path);
 
             new Thread(() => PrintOutput(master)) { IsBackground = true }.Start();
@@ -83,6 +90,34 @@ namespace TriggerBoxDevice {
             close(slave);
             close(master);
             return 0;
+        }
+
+        // LPT1 as Windows lists it, its I/O base address in a REG_RESOURCE_LIST: one full
+        // descriptor (ISA bus 0, version 1.1) with one partial descriptor, an exclusive port of 8
+        static void RegisterLpt(int pid, ushort address) {
+            MemoryStream list = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(list);
+            writer.Write(1); writer.Write(1); writer.Write(0);
+            writer.Write((ushort)1); writer.Write((ushort)1); writer.Write(1);
+            writer.Write((byte)1); writer.Write((byte)1); writer.Write((ushort)1);
+            writer.Write((ulong)address); writer.Write(8);
+            using (RegistryKey instance = Registry.LocalMachine.CreateSubKey(Lpt + pid)) {
+                instance.SetValue("FriendlyName", "Printer Port (LPT1)");
+                using (RegistryKey parameters = instance.CreateSubKey("Device Parameters")) {
+                    parameters.SetValue("PortName", "LPT1");
+                    parameters.Flush();
+                }
+                using (RegistryKey control = instance.CreateSubKey("Control")) {
+                    control.SetValue("AllocConfig", list.ToArray(), RegistryValueKind.Binary);
+                    control.Flush();
+                }
+                instance.Flush();
+            }
+            using (RegistryKey map = Registry.LocalMachine.CreateSubKey(ParallelPorts)) {
+                map.SetValue(@"\Device\Parallel" + pid, @"\DosDevices\LPT1");
+                map.Flush();
+            }
+            Console.WriteLine("LPT1 at 0x{0:X}", address);
         }
 
         // each byte that the program writes
@@ -109,6 +144,11 @@ namespace TriggerBoxDevice {
                 Registry.LocalMachine.DeleteSubKeyTree(Enum + variant[1] + @"\" + pid, false);
             using (RegistryKey map = Registry.LocalMachine.CreateSubKey(SerialComm)) {
                 map.DeleteValue(@"\Device\TriggerBox" + pid, false);
+                map.Flush();
+            }
+            Registry.LocalMachine.DeleteSubKeyTree(Lpt + pid, false);
+            using (RegistryKey map = Registry.LocalMachine.CreateSubKey(ParallelPorts)) {
+                map.DeleteValue(@"\Device\Parallel" + pid, false);
                 map.Flush();
             }
         }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -98,24 +97,19 @@ namespace TriggerBoxTestIO.Tests {
 
         [Fact]
         public void LslMarkerForEachByte() {
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            try {
+            string printed = TestRegistry.Printed(output => {
                 using (Box box = new Box("classic"))
                 using (FormHost host = new FormHost()) {
                     Assert.True(Connected(host, box));
                     CheckBox lsl = host.Get<CheckBox>("checkBoxLSL");
                     Assert.True(TestRegistry.Until(() => host.On(() => lsl.Visible)));
-                    Console.SetOut(output);
+                    output.GetStringBuilder().Clear();
                     host.On(() => lsl.Checked = true);
                     host.Click(host.Get<CheckBox[]>("m_OutCheckBoxes")[7]);
                     Assert.True(TestRegistry.Until(() => box.Bytes.Length == 4));
                 }
-            }
-            finally {
-                Console.SetOut(console);
-            }
-            Assert.StartsWith("LSL TriggerBoxTest Markers: 128" + Environment.NewLine, output.ToString());
+            });
+            Assert.StartsWith("LSL TriggerBoxTest Markers: 128" + Environment.NewLine, printed);
         }
 
         [Fact]
@@ -128,6 +122,32 @@ namespace TriggerBoxTestIO.Tests {
                 Assert.True(TestRegistry.Until(() => box.Bytes.Length == 5));
                 Assert.Equal(new byte[] { 0x02, 0xFF }, box.Bytes.Skip(3));
             }
+        }
+
+        [Fact]
+        public void LptModeSplitsTheNibbles() {
+            string printed = TestRegistry.Printed(output => {
+                using (Box box = new Box("classic", "-lpt 378"))
+                using (FormHost host = new FormHost("378")) {
+                    Assert.True(TestRegistry.Until(() => host.State == box.Path + " connected + LPT1 0x378."), host.State);
+                    Assert.True(host.On(() => host.Get<Label>("labelLPT").Visible && host.Get<Label>("labelTBOX").Visible));
+                    CheckBox[] outputs = host.Get<CheckBox[]>("m_OutCheckBoxes");
+                    foreach (int bit in new[] { 0, 2, 4, 5 })
+                        host.Click(outputs[bit]);
+                    Assert.True(TestRegistry.Until(() => box.Bytes.Length == 7));
+                    Assert.Equal(0xF5, box.Bytes.Last());
+                    Assert.EndsWith("WinIo 0x378 <- 0x3F", output.ToString().Trim());
+
+                    // the low nibble counts, copied high: 0x66, 0x77, ...
+                    Button start = host.Get<Button>("buttonStart");
+                    host.On(() => { host.Get<TextBox>("textBoxInterval").Text = "50"; start.PerformClick(); });
+                    Assert.True(TestRegistry.Until(() => box.Bytes.Length >= 9));
+                    host.On(() => start.PerformClick());
+                    Assert.Equal(new byte[] { 0xF6, 0xF7 }, box.Bytes.Skip(7).Take(2));
+                    Assert.Contains("WinIo 0x378 <- 0x6F" + Environment.NewLine + "WinIo 0x378 <- 0x7F", output.ToString());
+                }
+            });
+            Assert.EndsWith("WinIo 0x378 <- 0xFF" + Environment.NewLine + "WinIo closed", printed.Trim());
         }
     }
 }

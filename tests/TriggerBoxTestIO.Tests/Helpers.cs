@@ -30,6 +30,20 @@ namespace TriggerBoxTestIO.Tests {
             Registry.LocalMachine.DeleteSubKeyTree(name, false);
         }
 
+        // what is printed to standard output while run runs
+        public static string Printed(Action<StringWriter> run) {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try {
+                run(output);
+            }
+            finally {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
         public static bool Until(Func<bool> condition, int ms = 5000) {
             Stopwatch clock = Stopwatch.StartNew();
             while (!condition()) {
@@ -46,11 +60,14 @@ namespace TriggerBoxTestIO.Tests {
         public MainForm Form;
         private Thread m_Thread;
 
-        public FormHost() {
+        // lpt: the lpt option, as the command line gives it
+        public FormHost(string lpt = null) {
             Assert.NotNull(TestRegistry.Folder);
             ManualResetEvent shown = new ManualResetEvent(false);
             m_Thread = new Thread(() => {
                 Form = new MainForm();
+                if (lpt != null)
+                    Field("m_LPT_Option").SetValue(Form, lpt);
                 Form.Shown += (s, e) => shown.Set();
                 Application.Run(Form);
             });
@@ -61,7 +78,11 @@ namespace TriggerBoxTestIO.Tests {
 
         // a control or field of MainForm, read on its thread
         public T Get<T>(string name) {
-            return (T)Form.Invoke(new Func<object>(() => typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form)));
+            return (T)Form.Invoke(new Func<object>(() => Field(name).GetValue(Form)));
+        }
+
+        static FieldInfo Field(string name) {
+            return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         public T On<T>(Func<T> read) {
@@ -91,7 +112,7 @@ namespace TriggerBoxTestIO.Tests {
     // the box stand-in, run with mono as a user runs it
     class Box : IDisposable {
         public string Path;
-        public List<byte> Received = new List<byte>();     // each byte the program wrote
+        private List<byte> m_Received = new List<byte>();     // each byte the program wrote
         private Process m_Process;
 
         public Box(string variant, string options = "") {
@@ -103,8 +124,8 @@ namespace TriggerBoxTestIO.Tests {
             m_Process = Process.Start(start);
             m_Process.OutputDataReceived += (s, e) => {
                 if (e.Data != null && e.Data.StartsWith("out "))
-                    lock (Received)
-                        Received.Add(Convert.ToByte(e.Data.Substring(6, 2), 16));
+                    lock (m_Received)
+                        m_Received.Add(Convert.ToByte(e.Data.Substring(6, 2), 16));
                 else if (e.Data != null && e.Data.Contains(" on "))
                     Path = e.Data.Substring(e.Data.IndexOf(" on ") + 4);
             };
@@ -113,7 +134,7 @@ namespace TriggerBoxTestIO.Tests {
         }
 
         public byte[] Bytes {
-            get { lock (Received) return Received.ToArray(); }
+            get { lock (m_Received) return m_Received.ToArray(); }
         }
 
         public void Send(string line) {

@@ -12,7 +12,7 @@ namespace TriggerBoxTestIO.Tests {
                 Assert.All(host.Get<CheckBox[]>("m_OutCheckBoxes"), check => Assert.False(check.Enabled));
                 Assert.False(host.Get<Button>("buttonStart").Enabled);
                 Assert.False(host.Get<TextBox>("textBoxInterval").Enabled);
-                Assert.False(host.Get<CheckBox>("checkBoxLSL").Visible);
+                Assert.False(host.Get<CheckBox>("checkBoxLSL").Visible || host.Get<Label>("labelLPT").Visible);
             }
         }
     }
