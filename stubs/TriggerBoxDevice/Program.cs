@@ -56,20 +56,12 @@ namespace TriggerBoxDevice {
             tcsetattr(slave, 0, termios);
 
             int pid = Process.GetCurrentProcess().Id;
-            using (RegistryKey instance = Registry.LocalMachine.CreateSubKey(Enum + variant[1] + @"\" + pid)) {
-                instance.SetValue("FriendlyName", string.Format(variant[2], path));
-                if (variant[3] != null)
-                    instance.SetValue("BusReportedDeviceDesc", variant[3]);
-                using (RegistryKey parameters = instance.CreateSubKey("Device Parameters")) {
-                    parameters.SetValue("PortName", path);
-                    parameters.Flush();
-                }
-                instance.Flush();
-            }
-            using (RegistryKey map = Registry.LocalMachine.CreateSubKey(SerialComm)) {
-                map.SetValue(@"\Device\TriggerBox" + pid, path);
-                map.Flush();
-            }
+            string instance = Enum + variant[1] + @"\" + pid;
+            Set(instance, "FriendlyName", string.Format(variant[2], path));
+            if (variant[3] != null)
+                Set(instance, "BusReportedDeviceDesc", variant[3]);
+            Set(instance + @"\Device Parameters", "PortName", path);
+            Set(SerialComm, @"\Device\TriggerBox" + pid, path);
             int lpt = Array.IndexOf(args, "-lpt");
             if (lpt > 0 && lpt + 1 < args.Length)
                 RegisterLpt(pid, ushort.Parse(args[lpt + 1], NumberStyles.HexNumber));
@@ -101,22 +93,10 @@ namespace TriggerBoxDevice {
             writer.Write((ushort)1); writer.Write((ushort)1); writer.Write(1);
             writer.Write((byte)1); writer.Write((byte)1); writer.Write((ushort)1);
             writer.Write((ulong)address); writer.Write(8);
-            using (RegistryKey instance = Registry.LocalMachine.CreateSubKey(Lpt + pid)) {
-                instance.SetValue("FriendlyName", "Printer Port (LPT1)");
-                using (RegistryKey parameters = instance.CreateSubKey("Device Parameters")) {
-                    parameters.SetValue("PortName", "LPT1");
-                    parameters.Flush();
-                }
-                using (RegistryKey control = instance.CreateSubKey("Control")) {
-                    control.SetValue("AllocConfig", list.ToArray(), RegistryValueKind.Binary);
-                    control.Flush();
-                }
-                instance.Flush();
-            }
-            using (RegistryKey map = Registry.LocalMachine.CreateSubKey(ParallelPorts)) {
-                map.SetValue(@"\Device\Parallel" + pid, @"\DosDevices\LPT1");
-                map.Flush();
-            }
+            Set(Lpt + pid, "FriendlyName", "Printer Port (LPT1)");
+            Set(Lpt + pid + @"\Device Parameters", "PortName", "LPT1");
+            Set(Lpt + pid + @"\Control", "AllocConfig", list.ToArray());
+            Set(ParallelPorts, @"\Device\Parallel" + pid, @"\DosDevices\LPT1");
             Console.WriteLine("LPT1 at 0x{0:X}", address);
         }
 
@@ -142,14 +122,25 @@ namespace TriggerBoxDevice {
         static void Unregister(int pid) {
             foreach (string[] variant in Variants)
                 Registry.LocalMachine.DeleteSubKeyTree(Enum + variant[1] + @"\" + pid, false);
-            using (RegistryKey map = Registry.LocalMachine.CreateSubKey(SerialComm)) {
-                map.DeleteValue(@"\Device\TriggerBox" + pid, false);
-                map.Flush();
-            }
             Registry.LocalMachine.DeleteSubKeyTree(Lpt + pid, false);
-            using (RegistryKey map = Registry.LocalMachine.CreateSubKey(ParallelPorts)) {
-                map.DeleteValue(@"\Device\Parallel" + pid, false);
-                map.Flush();
+            Remove(SerialComm, @"\Device\TriggerBox" + pid);
+            Remove(ParallelPorts, @"\Device\Parallel" + pid);
+        }
+
+        // each value is written through to Mono's registry files at once, for the program to see
+        static void Set(string key, string name, object value) {
+            using (RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(key)) {
+                registryKey.SetValue(name, value);
+                registryKey.Flush();
+            }
+        }
+
+        static void Remove(string key, string name) {
+            using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(key, true)) {
+                if (registryKey != null) {
+                    registryKey.DeleteValue(name, false);
+                    registryKey.Flush();
+                }
             }
         }
 

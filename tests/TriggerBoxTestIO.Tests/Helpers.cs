@@ -62,7 +62,7 @@ namespace TriggerBoxTestIO.Tests {
 
         // lpt: the lpt option, as the command line gives it
         public FormHost(string lpt = null) {
-            Assert.NotNull(TestRegistry.Folder);
+            Assert.NotNull(TestRegistry.Folder);    // the test registry is set before MainForm searches
             ManualResetEvent shown = new ManualResetEvent(false);
             m_Thread = new Thread(() => {
                 Form = new MainForm();
