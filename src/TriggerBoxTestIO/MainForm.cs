@@ -518,7 +518,8 @@ namespace TriggerBoxTestIO {
                 }
             }
             catch (System.Exception) {
-                TriggerBoxIsConnected = false;
+                // the port is closed and the form reset on the UI thread, not on the port's own
+                this.BeginInvoke(new MethodInvoker(() => { TriggerBoxIsConnected = false; }));
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -90,8 +92,21 @@ namespace TriggerBoxTestIO.Tests {
                 Assert.True(TestRegistry.Until(() => host.State == "searching ..."));
                 Assert.Equal("Start", host.On(() => start.Text));
                 Assert.False(host.On(() => start.Enabled || host.Get<CheckBox[]>("m_OutCheckBoxes").Any(check => check.Enabled || check.Checked)));
-                using (Box box = new Box("classic"))
+                using (Box box = new Box("classic")) {
                     Assert.True(Connected(host, box));
+
+                    // a read that fails in DataReceived, on the port's own thread: the form is reset on its UI thread
+                    Label state = host.Get<Label>("labelConnectionState");
+                    bool offThread = false;
+                    host.On(() => state.TextChanged += (s, e) => offThread |= state.InvokeRequired);
+                    object port = Activator.CreateInstance(typeof(MainForm).GetField("TriggerBox", BindingFlags.NonPublic | BindingFlags.Instance).FieldType, box.Path);
+                    MethodInfo received = typeof(MainForm).GetMethod("TriggerBox_DataReceived", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Thread reader = new Thread(() => received.Invoke(host.Form, new object[] { port, null }));
+                    reader.Start();
+                    Assert.True(reader.Join(5000));
+                    Assert.True(TestRegistry.Until(() => host.State == "searching ..."));
+                    Assert.False(offThread);
+                }
             }
         }
 
