@@ -85,17 +85,17 @@ namespace TriggerBoxTestIO {
             foreach (Control ctl in this.Controls) {
                 // Controls are found by name fragment, and the Tag gives the array slot. The
                 // labelIn8..labelIn15 labels carry Tags 0..7.
-                if (ctl is CheckBox && ((CheckBox)ctl).Name.Contains("checkBoxOut")) {
+                if (ctl is CheckBox && ctl.Name.Contains("checkBoxOut")) {
                     CheckBox check = (CheckBox)ctl;
                     int idx = Convert.ToInt32(check.Tag);
                     m_OutCheckBoxes[idx] = check;
                 }
-                if (ctl is Bulb.LedBulb && ((Bulb.LedBulb)ctl).Name.Contains("ledBulbIn")) {
+                if (ctl is Bulb.LedBulb && ctl.Name.Contains("ledBulbIn")) {
                     Bulb.LedBulb led = (Bulb.LedBulb)ctl;
                     int idx = Convert.ToInt32(led.Tag);
                     m_InLEDs[idx] = led;
                 }
-                if (ctl is Label && ((Label)ctl).Name.Contains("labelIn")) {
+                if (ctl is Label && ctl.Name.Contains("labelIn")) {
                     Label label = (Label)ctl;
                     int idx = Convert.ToInt32(label.Tag);
                     m_InBitLabel[idx] = label;
@@ -259,7 +259,7 @@ namespace TriggerBoxTestIO {
             {
                 // Bit i maps to the check box whose Tag is i. For example 0x05 checks boxes 0 and
                 // 2.
-                bool bit_is_on = ((OutputLines & ((uint)1 << i)) == 0) ? false : true;
+                bool bit_is_on = ((OutputLines & (1U << i)) == 0) ? false : true;
                 m_OutCheckBoxes[i].Checked = bit_is_on;
             }
         }
@@ -275,7 +275,7 @@ namespace TriggerBoxTestIO {
             }
             else {
                 for (int i = 0; i < 8; i++) {
-                    bool bit_is_on = ((InputLines & ((uint)1 << i)) == 0) ? false : true;
+                    bool bit_is_on = ((InputLines & (1U << i)) == 0) ? false : true;
                     m_InLEDs[i].Color = m_LedColorActive;
                     m_InLEDs[i].On = bit_is_on;
                 }
@@ -350,7 +350,7 @@ namespace TriggerBoxTestIO {
             byte outByteBelow = (byte)m_OutputLines;
             // The marker takes the byte before any nibble preset, so it always equals the low 8
             // bits of the output lines.
-            m_LslSample[0] = (int)outByteAbove;                   // LSL markers encode the output byte
+            m_LslSample[0] = outByteAbove;                   // LSL markers encode the output byte
 
             if ((m_ParPortAddress > 0) && (m_WinIo != null)) {
 
