@@ -11,7 +11,7 @@ namespace TriggerBoxTestIO {
         /// <summary>
         /// Verwendete Ressourcen bereinigen.
         /// </summary>
-        /// <param name="disposing">True, wenn verwaltete Ressourcen gelšscht werden sollen; andernfalls False.</param>
+        /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();
@@ -19,11 +19,11 @@ namespace TriggerBoxTestIO {
             base.Dispose(disposing);
         }
 
-        #region Vom Windows-Formul-Designer generierter Code
+        #region Vom Windows Form-Designer generierter Code
 
         /// <summary>
-        /// Erforderliche Methode fŸr die Designerunterstu?tzung.
-        /// Der Inhalt der Methode darf nicht mit dem Code-Editor geŠndert werden.
+        /// Erforderliche Methode für die Designerunterstützung.
+        /// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
         /// </summary>
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
