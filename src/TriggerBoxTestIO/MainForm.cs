@@ -259,7 +259,7 @@ namespace TriggerBoxTestIO {
             {
                 // Bit i maps to the check box whose Tag is i. For example 0x05 checks boxes 0 and
                 // 2.
-                bool bit_is_on = ((OutputLines & (1U << i)) == 0) ? false : true;
+                bool bit_is_on = (OutputLines & (1U << i)) != 0;
                 m_OutCheckBoxes[i].Checked = bit_is_on;
             }
         }
@@ -275,7 +275,7 @@ namespace TriggerBoxTestIO {
             }
             else {
                 for (int i = 0; i < 8; i++) {
-                    bool bit_is_on = ((InputLines & (1U << i)) == 0) ? false : true;
+                    bool bit_is_on = (InputLines & (1U << i)) != 0;
                     m_InLEDs[i].Color = m_LedColorActive;
                     m_InLEDs[i].On = bit_is_on;
                 }
