@@ -386,7 +386,7 @@ namespace TriggerBoxTestIO {
                     if (TriggerBox.BytesToRead > 0) {   // check if we have read an input value of the trigger box's read buffer
                         byte[] buf = new byte[200];                 // allocate a buffer
                         int bytes = TriggerBox.Read(buf, 0, buf.Length); // read the buffered data
-                        if (bytes > 0)                              // if the buffer contains any bytes (there might be be data pileup due to delayed processing)..
+                        if (bytes > 0)                              // if the buffer contains any bytes (there might be data pileup due to delayed processing)..
                             InputLines = buf[bytes - 1];               // take only the last read byte that represents the current input pin state
                     }
                 }
@@ -456,7 +456,7 @@ namespace TriggerBoxTestIO {
                     TriggerBox.DataReceived += new SerialDataReceivedEventHandler(TriggerBox_DataReceived);
                 }
 
-                // test communicaation with the triggerbox device
+                // test communication with the triggerbox device
                 bool tboxIsConnected = false;
                 bool tboxHasReceiveData = false;
                 if (TriggerBox != null) {
@@ -558,7 +558,7 @@ namespace TriggerBoxTestIO {
                     // Setting 0xFF first makes the following 0x00 differ from the cached value, so
                     // 0x00 is really written. If the cache already held 0, assigning 0x00 alone
                     // would send nothing.
-                    OutputLines = 0xFF;                  // TBOX support: trickle alltriggerbox data lines
+                    OutputLines = 0xFF;                  // TBOX support: trickle all triggerbox data lines
                     OutputLines = 0x00;                 
                     m_InputTimer.Interval = 500 ;
                 }

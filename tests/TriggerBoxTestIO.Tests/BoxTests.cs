@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace TriggerBoxTestIO.Tests {
-    // the jobs that talk to the box, with the box stand-in beside MainForm
+    // talking to the box, with the box stand-in beside MainForm
     public class BoxTests {
         static bool Connected(FormHost host, Box box) {
             return TestRegistry.Until(() => host.State == box.Path + " connected.");
