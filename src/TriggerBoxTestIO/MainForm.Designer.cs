@@ -106,7 +106,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut7.TabIndex = 2;
             this.checkBoxOut7.Tag = "7";
             this.checkBoxOut7.UseVisualStyleBackColor = true;
-            this.checkBoxOut7.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut7.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut6
             // 
@@ -117,7 +117,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut6.TabIndex = 2;
             this.checkBoxOut6.Tag = "6";
             this.checkBoxOut6.UseVisualStyleBackColor = true;
-            this.checkBoxOut6.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut6.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut5
             // 
@@ -128,7 +128,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut5.TabIndex = 2;
             this.checkBoxOut5.Tag = "5";
             this.checkBoxOut5.UseVisualStyleBackColor = true;
-            this.checkBoxOut5.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut5.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut4
             // 
@@ -139,7 +139,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut4.TabIndex = 2;
             this.checkBoxOut4.Tag = "4";
             this.checkBoxOut4.UseVisualStyleBackColor = true;
-            this.checkBoxOut4.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut4.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut3
             // 
@@ -150,7 +150,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut3.TabIndex = 2;
             this.checkBoxOut3.Tag = "3";
             this.checkBoxOut3.UseVisualStyleBackColor = true;
-            this.checkBoxOut3.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut3.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut2
             // 
@@ -161,7 +161,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut2.TabIndex = 2;
             this.checkBoxOut2.Tag = "2";
             this.checkBoxOut2.UseVisualStyleBackColor = true;
-            this.checkBoxOut2.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut2.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut1
             // 
@@ -172,7 +172,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut1.TabIndex = 2;
             this.checkBoxOut1.Tag = "1";
             this.checkBoxOut1.UseVisualStyleBackColor = true;
-            this.checkBoxOut1.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut1.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // checkBoxOut0
             // 
@@ -183,7 +183,7 @@ namespace TriggerBoxTestIO {
             this.checkBoxOut0.TabIndex = 2;
             this.checkBoxOut0.Tag = "0";
             this.checkBoxOut0.UseVisualStyleBackColor = true;
-            this.checkBoxOut0.Click += new System.EventHandler(this.OutCheckbox_CheckedChanged);
+            this.checkBoxOut0.Click += new System.EventHandler(this.OutCheckbox_Click);
             // 
             // label3
             // 

@@ -219,7 +219,7 @@ namespace TriggerBoxTestIO {
         /// The designer wires this handler to Click and not CheckedChanged. Setting Checked from
         /// UpdateOutputCheckBoxes therefore does not call back here.
         /// </summary>
-        private void OutCheckbox_CheckedChanged(object sender, EventArgs e) {
+        private void OutCheckbox_Click(object sender, EventArgs e) {
             CheckBox check = (CheckBox)sender;
             int idx = Convert.ToInt32(check.Tag);
             // The check box Tag is the bit index. For example Tag 3 gives mask 0x08.
