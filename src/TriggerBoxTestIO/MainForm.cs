@@ -23,7 +23,7 @@ namespace TriggerBoxTestIO {
         uint m_OutputLines;                     // representing the state of the parallel port output lines (0..255 = 00000000..11111111)
 
         private readonly MicroLibrary.MicroTimer m_microTimer;
-        private Timer m_InputTimer = new Timer();
+        private Timer m_SearchTimer = new Timer();
 
         // command line variables
         string m_LPT_Option;                    // LPT port address
@@ -103,9 +103,9 @@ namespace TriggerBoxTestIO {
             }
 
             // setup timer for triggerbox auto-detection
-            m_InputTimer.Tick += onInputTimer;
+            m_SearchTimer.Tick += onSearchTimer;
             // The search repeats every 500 ms while no box is connected.
-            m_InputTimer.Interval = 500;
+            m_SearchTimer.Interval = 500;
 
             // The LSL check box stays hidden until a non-Plus device is found.
             checkBoxLSL.Hide();
@@ -143,11 +143,11 @@ namespace TriggerBoxTestIO {
             // interval later.
             this.UpdateConnectionLabel();
             UpdateInputLEDs();
-            m_InputTimer.Start();
+            m_SearchTimer.Start();
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
-            m_InputTimer.Stop();
+            m_SearchTimer.Stop();
             // The timer thread gets up to 1000 ms to finish before it is aborted, so it no longer
             // BeginInvokes onto the closing form.
             if (!m_microTimer.StopAndWait(1000))
@@ -184,7 +184,7 @@ namespace TriggerBoxTestIO {
         }
 
         // triggerbox auto-detection timer routine
-        private void onInputTimer(object sender, EventArgs e) {
+        private void onSearchTimer(object sender, EventArgs e) {
             SearchTriggerBox();     
         }
 
@@ -543,12 +543,12 @@ namespace TriggerBoxTestIO {
 
                 // search timer operating modes
                 if (TriggerBox == null)
-                    m_InputTimer.Interval = 500;        // still searching: repeat the search every 500ms
+                    m_SearchTimer.Interval = 500;        // still searching: repeat the search every 500ms
                 else if ( !m_TriggerBoxIsConnected) {   // not connected: 
                     TriggerBox.Close();
                     TriggerBox.DataReceived -= new SerialDataReceivedEventHandler(TriggerBox_DataReceived);
                     TriggerBox = null;
-                    m_InputTimer.Interval = 500 ;
+                    m_SearchTimer.Interval = 500 ;
                     // TriggerBox is already null here, so this reset only clears the check boxes
                     // and updates the LSL marker. No byte goes to the closed port.
                     OutputLines = 0x00 ;                 // TBOX support: clear data lines
@@ -560,7 +560,7 @@ namespace TriggerBoxTestIO {
                     // would send nothing.
                     OutputLines = 0xFF;                  // TBOX support: trickle all triggerbox data lines
                     OutputLines = 0x00;                 
-                    m_InputTimer.Interval = 500 ;
+                    m_SearchTimer.Interval = 500 ;
                 }
 
                 UpdateConnectionLabel();
