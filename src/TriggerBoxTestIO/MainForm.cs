@@ -350,7 +350,7 @@ namespace TriggerBoxTestIO {
             byte outByteBelow = (byte)m_OutputLines;
             // The marker takes the byte before any nibble preset, so it always equals the low 8
             // bits of the output lines.
-            m_LslSample[0] = outByteAbove;                   // LSL markers encode the output byte
+            m_LslSample[0] = outByteAbove;                        // LSL markers encode the output byte
 
             if ((m_ParPortAddress > 0) && (m_WinIo != null)) {
 
@@ -543,7 +543,7 @@ namespace TriggerBoxTestIO {
 
                 // search timer operating modes
                 if (TriggerBox == null)
-                    m_SearchTimer.Interval = 500;        // still searching: repeat the search every 500ms
+                    m_SearchTimer.Interval = 500;       // still searching: repeat the search every 500ms
                 else if ( !m_TriggerBoxIsConnected) {   // not connected: 
                     TriggerBox.Close();
                     TriggerBox.DataReceived -= new SerialDataReceivedEventHandler(TriggerBox_DataReceived);
